@@ -15,16 +15,8 @@ namespace Shared
         ResentTransmitPackets
     }
 
-    public class NetLinkStats
+    public partial class NetLinkStats
     {
-        //==================================================================================================
-        public NetLinkStats()
-        {
-            m_linkStatsDictionary = new System.Collections.Generic.Dictionary<LinkStat, ulong>();
-
-            Reset();
-        }
-
         //==================================================================================================
         public void Reset()
         {
@@ -72,27 +64,6 @@ namespace Shared
             m_linkStatsDictionary[LinkStat.ReceivePackets] += Convert.ToUInt64(numPackets);
         }
         
-        //==================================================================================================
-        public void LogDroppedReceivePacket(int numPackets)
-        {
-            m_linkStatsDictionary[LinkStat.DroppedReceivePackets] +=
-                Convert.ToUInt64(numPackets);
-        }
-
-        //==================================================================================================
-        public void LogOutOfOrderReceivePackets(int numPackets)
-        {
-            m_linkStatsDictionary[LinkStat.OutOfOrderReceivePackets] +=
-                Convert.ToUInt64(numPackets);
-        }
-
-        //==================================================================================================
-        public void LogResentTransmitPackets(int numPackets)
-        {
-            m_linkStatsDictionary[LinkStat.ResentTransmitPackets] +=
-                Convert.ToUInt64(numPackets);
-        }
-
         Dictionary<LinkStat, ulong> m_linkStatsDictionary;
     }
 }

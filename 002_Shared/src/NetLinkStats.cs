@@ -5,7 +5,7 @@ namespace Shared
 	/// <summary>
 	/// Tracks and dumps network statistics.  This is a feature that must be enabled in Globals.cs
 	/// </summary>
-	public class NetLinkStats
+	public partial class NetLinkStats
 	{
 		/// <summary>
 		/// Set once at construction; all averages are over the whole lifetime, not a recent window.
@@ -105,6 +105,9 @@ namespace Shared
 		public NetLinkStats()
 		{
 			m_startTime = DateTime.Now;
+			m_linkStatsDictionary = new System.Collections.Generic.Dictionary<LinkStat, ulong>();
+
+			Reset();
 		}
 
 		/// <summary>
@@ -124,6 +127,8 @@ namespace Shared
 			PacketsReceived++;
 			// Counters are int, so a long session past about 2 GB wraps negative.
 			BytesReceived += packetSize;
+			LogReceivePackets(1);
+			LogReceiveBytes(packetSize);
 		}
 
 		/// <summary>
@@ -134,6 +139,8 @@ namespace Shared
 		{
 			PacketsTransmitted++;
 			BytesTransmitted += packetSize;
+			LogTransmitPackets(1);
+			LogTransmitBytes(packetSize);
 		}
 
 		/// <summary>
@@ -143,6 +150,7 @@ namespace Shared
 		public void LogDroppedReceivePacket(int numDropped)
 		{
 			DroppedReceivePackets += numDropped;
+			m_linkStatsDictionary[LinkStat.DroppedReceivePackets] += Convert.ToUInt64(numDropped);
 		}
 
 		/// <summary>
@@ -152,6 +160,7 @@ namespace Shared
 		public void LogOutOfOrderReceivePackets(int numOutOfOrder)
 		{
 			OutOfOrderReceivePackets += numOutOfOrder;
+			m_linkStatsDictionary[LinkStat.OutOfOrderReceivePackets] += Convert.ToUInt64(numOutOfOrder);
 		}
 
 		/// <summary>
@@ -162,6 +171,7 @@ namespace Shared
 		public void LogResentTransmitPackets(int numResent)
 		{
 			ResentTransmitPackets += numResent;
+			m_linkStatsDictionary[LinkStat.ResentTransmitPackets] += Convert.ToUInt64(numResent);
 		}
 	}
 }

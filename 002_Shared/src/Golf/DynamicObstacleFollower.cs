@@ -79,8 +79,8 @@ namespace Shared.Golf
             // Degrees to radians, pi / 180.
             float rotateRad = angleRotate * 0.01745329f;
 
-            double cosRad = Math.Cos(rotateRad);
-            double sinRad = Math.Sin(rotateRad);
+            double cosRad = System.Math.Cos(rotateRad);
+            double sinRad = System.Math.Sin(rotateRad);
 
             float x3 = (float)(x1 * cosRad) - (float)(y1 * sinRad) + basePointPos.X;
             float y3 = (float)(x1 * sinRad) + (float)(y1 * cosRad) + basePointPos.Y;
