@@ -46,9 +46,9 @@ namespace Shared
 		}
 
 		/// <summary>
-		/// Binds to the port on every address; 0 takes a free port.
+		/// Binds to the port on the address, every address when none is given; 0 takes a free port.
 		/// </summary>
-		public BindResult Bind(int port)
+		public BindResult Bind(int port, IPAddress address = null)
 		{
 			try
 			{
@@ -59,7 +59,7 @@ namespace Shared
 					m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 					m_socket.Blocking = false;
 				}
-				m_socket.Bind(new IPEndPoint(IPAddress.Any, port));
+				m_socket.Bind(new IPEndPoint(address ?? IPAddress.Any, port));
 				return new BindResult(false, false);
 			}
 			catch (SocketException ex)
