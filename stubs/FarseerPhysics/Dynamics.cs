@@ -104,7 +104,13 @@ namespace FarseerPhysics.Dynamics
 
                     if (!wasTouching)
                     {
-                        contact = new Contact(ball, fixture);
+                        // As in Farseer, the mixed restitution and friction are fixed when the
+                        // contact is made, before any handler changes the ball.
+                        contact = new Contact(ball, fixture)
+                        {
+                            Restitution = System.Math.Max(ball.Restitution, fixture.Restitution),
+                            Friction = (float)System.Math.Sqrt(ball.Friction * fixture.Friction),
+                        };
                         bool enabled = body.RaiseCollision(ball, fixture, contact);
                         enabled &= other.RaiseCollision(fixture, ball, contact);
                         // A contact that a handler refused is not kept, so it is offered again on
@@ -116,7 +122,7 @@ namespace FarseerPhysics.Dynamics
 
                     contact.Normal = normal;
                     if (!ball.IsSensor && !fixture.IsSensor)
-                        Resolve(ball, fixture, normal, penetration);
+                        Resolve(ball, fixture, contact, normal, penetration);
                 }
             }
         }
@@ -131,7 +137,7 @@ namespace FarseerPhysics.Dynamics
             return a.X * b.Y - a.Y * b.X;
         }
 
-        static void Resolve(Fixture ball, Fixture fixture, Vector2 normal, float penetration)
+        static void Resolve(Fixture ball, Fixture fixture, Contact contact, Vector2 normal, float penetration)
         {
             Body body = ball.Body;
             Body other = fixture.Body;
@@ -146,7 +152,7 @@ namespace FarseerPhysics.Dynamics
             float approach = Vector2.Dot(relative, normal);
             if (approach < 0)
             {
-                float restitution = System.Math.Max(ball.Restitution, fixture.Restitution);
+                float restitution = contact.Restitution;
                 if (-approach < k_velocityThreshold)
                     restitution = 0;
                 float jn = -(1 + restitution) * approach / invMass;
@@ -154,7 +160,7 @@ namespace FarseerPhysics.Dynamics
                 Vector2 tangent = new Vector2(-normal.Y, normal.X);
                 float crossT = Cross(rBall, tangent);
                 float jt = -Vector2.Dot(relative, tangent) / (invMass + crossT * crossT * invInertia);
-                float maxFriction = (float)System.Math.Sqrt(ball.Friction * fixture.Friction) * jn;
+                float maxFriction = contact.Friction * jn;
                 jt = MathHelper.Clamp(jt, -maxFriction, maxFriction);
 
                 Vector2 impulse = normal * jn + tangent * jt;
@@ -322,6 +328,8 @@ namespace FarseerPhysics.Dynamics.Contacts
 
         public Fixture FixtureA { get; private set; }
         public Fixture FixtureB { get; private set; }
+        public float Restitution { get; internal set; }
+        public float Friction { get; internal set; }
         // Unit vector from fixture B towards the ball's centre.
         public Vector2 Normal { get; internal set; }
     }

@@ -87,11 +87,9 @@ namespace FarseerPhysics.Dynamics
 
     internal class CircleShape : Shape
     {
-        public Vector2 Center;
-
         public override bool Distance(Body body, Vector2 center, float radius, out Vector2 normal, out float penetration)
         {
-            Vector2 d = center - body.ToWorld(Center);
+            Vector2 d = center - body.Position;
             float length = d.Length();
             normal = length > 0 ? d / length : Vector2.UnitY;
             penetration = Radius + radius - length;
