@@ -157,3 +157,62 @@ namespace net.velmevel.proto
     RICOCHET = 5,
   }
 }
+namespace net.velmevel.proto
+{
+  public partial class MsgOnCallListWaitingReq
+  {
+    private int _count = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int count
+    {
+      get { return _count; }
+      set { _count = value; }
+    }
+  }
+
+  public partial class MsgOnCallListWaitingRsp
+  {
+    private readonly global::System.Collections.Generic.List<MemOnCallServicePlayerInfo> _players = new global::System.Collections.Generic.List<MemOnCallServicePlayerInfo>();
+    [global::ProtoBuf.ProtoMember(1, Name=@"players", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<MemOnCallServicePlayerInfo> players
+    {
+      get { return _players; }
+    }
+  }
+
+  public partial class MsgDeviceInfoUpdateReq
+  {
+    private string _deviceId = "";
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"deviceId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string deviceId
+    {
+      get { return _deviceId; }
+      set { _deviceId = value; }
+    }
+  }
+
+  [global::ProtoBuf.ProtoContract(Name=@"PushAction")]
+  public enum PushAction
+  {
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_NONE")]
+    PA_ACTION_NONE = 0,
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_NEW_VOCABULARY")]
+    PA_ACTION_NEW_VOCABULARY = 1,
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_NEW_LEVEL")]
+    PA_ACTION_NEW_LEVEL = 2,
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_SHOP_SALE")]
+    PA_ACTION_SHOP_SALE = 3,
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_SHOP_OPEN")]
+    PA_ACTION_SHOP_OPEN = 4,
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_FRIEND_MSG")]
+    PA_ACTION_FRIEND_MSG = 5,
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_FOLLOWER")]
+    PA_ACTION_FOLLOWER = 6,
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_COUNTDOWN_FINISHED")]
+    PA_ACTION_COUNTDOWN_FINISHED = 7,
+    [global::ProtoBuf.ProtoEnum(Name=@"PA_ACTION_LOGIN")]
+    PA_ACTION_LOGIN = 8,
+  }
+}

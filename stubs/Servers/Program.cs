@@ -1,5 +1,8 @@
-// Starts the stand-in servers on loopback: Servers --game <port> [--main <port> [--waiting <file>]]
+// Starts the stand-in servers on loopback:
+// Servers --game <port> --main <port> [--waiting <file>]
+// The waiting list defaults to waiting.txt beside the program.
 using System;
+using System.IO;
 using System.Threading;
 using Shared;
 
@@ -11,20 +14,28 @@ namespace Servers
 		{
 			OLog.RegisterLog(new LoggerConsole());
 			GameServer game = null;
+			int mainPort = 0;
+			string waiting = Path.Combine(AppContext.BaseDirectory, "waiting.txt");
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				if (args[i] == "--game")
 					game = new GameServer(int.Parse(args[i + 1]));
+				else if (args[i] == "--main")
+					mainPort = int.Parse(args[i + 1]);
+				else if (args[i] == "--waiting")
+					waiting = args[i + 1];
 			}
-			if (game == null)
+			if (game == null && mainPort == 0)
 			{
-				Console.Error.WriteLine("usage: Servers --game <port>");
+				Console.Error.WriteLine("usage: Servers --game <port> --main <port> [--waiting <file>]");
 				Environment.Exit(2);
 			}
+			if (mainPort != 0)
+				new MainServer(mainPort, MainServer.ReadWaitingList(waiting));
 
 			while (true)
 			{
-				game.Update();
+				game?.Update();
 				Thread.Sleep(5);
 			}
 		}
