@@ -144,7 +144,8 @@ public class NetworkTests
 	{
 		var errors = new List<NetError>();
 		var client = new NetworkClient();
-		client.m_onNetworkError += errors.Add;
+		// The owner shuts the client down on the error, as the session connector does.
+		client.m_onNetworkError += error => { errors.Add(error); client.Shutdown(); };
 		client.Initialize();
 		var silent = new UdpSocket();
 		client.ConnectToServer(new IPEndPoint(IPAddress.Loopback, silent.LocalAddress.Port));
@@ -155,7 +156,6 @@ public class NetworkTests
 		Assert.False(client.ConnectedToServer);
 		silent.Update();
 		Assert.Equal(PacketType.CLIENT_CONNECT_REQ, silent.GetPacket().Header.Type);
-		client.Shutdown();
 		silent.Shutdown();
 	}
 }

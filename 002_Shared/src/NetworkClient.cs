@@ -85,6 +85,12 @@ namespace Shared
 				if (m_state == ConnectionState.Connecting || m_state == ConnectionState.ConnectionAcked)
 				{
 					UpdateConnect();
+
+					// A handler of the connect error may have shut the client down.
+					if (!m_initialized)
+					{
+						return;
+					}
 				}
 
 				m_serverConnection.Update();
