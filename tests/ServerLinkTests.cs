@@ -10,6 +10,8 @@ using Xunit;
 public class ServerLinkTests
 {
 	// The main server stand-in at the address GameConfig names, started once for every test.
+	public static MainServer MainServer { get { return s_mainServer.Value; } }
+
 	static readonly Lazy<MainServer> s_mainServer = new Lazy<MainServer>(() =>
 		new MainServer(18080, MainServer.ReadWaitingList(Path.Combine(AppContext.BaseDirectory, "waiting.txt"))));
 
