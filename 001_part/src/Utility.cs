@@ -20,6 +20,24 @@ namespace Common
             }
             return table.text;
         }
+
+        /// <summary>
+        /// Every row of every sheet of a table, as its key column to its value column.
+        /// </summary>
+        public static Dictionary<string, string> LoadPairs(string fileName, string keyColumn, string valueColumn)
+        {
+            var pairs = new Dictionary<string, string>();
+            var reader = new SpreadsheetReader(fileName, LoadData(fileName));
+            foreach (string sheet in reader.Sheets)
+            {
+                reader.Sheet = sheet;
+                for (int row = 0; row < reader.GetNumRows(sheet); ++row)
+                {
+                    pairs[reader.GetString(keyColumn, row, "")] = reader.GetString(valueColumn, row, "");
+                }
+            }
+            return pairs;
+        }
     }
 }
 
@@ -34,16 +52,7 @@ public static class GameConfigData
     {
         if (s_values == null)
         {
-            s_values = new Dictionary<string, string>();
-            var reader = new SpreadsheetReader("GameConfig", Common.SpreadsheetLoader.LoadData("GameConfig"));
-            foreach (string sheet in reader.Sheets)
-            {
-                reader.Sheet = sheet;
-                for (int row = 0; row < reader.GetNumRows(sheet); ++row)
-                {
-                    s_values[reader.GetString("Key", row, "")] = reader.GetString("Value", row, "");
-                }
-            }
+            s_values = Common.SpreadsheetLoader.LoadPairs("GameConfig", "Key", "Value");
         }
         string value;
         return s_values.TryGetValue(key, out value) ? value : null;
@@ -73,16 +82,7 @@ public static class UIUtility
     {
         if (s_texts == null)
         {
-            s_texts = new Dictionary<string, string>();
-            var reader = new SpreadsheetReader("Localization", Common.SpreadsheetLoader.LoadData("Localization"));
-            foreach (string sheet in reader.Sheets)
-            {
-                reader.Sheet = sheet;
-                for (int row = 0; row < reader.GetNumRows(sheet); ++row)
-                {
-                    s_texts[reader.GetString("Tag", row, "")] = reader.GetString("Text", row, "");
-                }
-            }
+            s_texts = Common.SpreadsheetLoader.LoadPairs("Localization", "Tag", "Text");
         }
         string text;
         if (tag != null && s_texts.TryGetValue(tag, out text))
