@@ -56,7 +56,14 @@ public class NetworkTests
 			Assert.Equal("p1", cheer.CheerFromPlayerId);
 			Assert.Equal(big.Params, ((NetPacketGM)received[1]).Params);
 			Assert.Empty(errors);
+			string log = System.IO.Path.GetTempFileName();
+			OLog.RegisterLog(new LoggerFile(log));
 			client.PrintNetStats();
+			OLog.RegisterLog(new LoggerNull());
+			string stats = System.IO.File.ReadAllText(log);
+			System.IO.File.Delete(log);
+			Assert.Matches("ReceivePackets: [1-9]", stats);
+			Assert.Matches("TransmitBytes: [1-9]", stats);
 		}
 		finally
 		{
