@@ -69,6 +69,32 @@ public class ShotTests
 	}
 
 	[Fact]
+	public void EveryBounceOfAFastShotCarriesItsObstacle()
+	{
+		m_ball.FairwayShot(m_sim.TeeLocation, Direction(60), 1);
+		m_ball.RunSim(20, 0);
+		List<BallInfo> path = m_ball.BallPath;
+		int bounces = 0;
+		for (int i = 0; i + 1 < path.Count; i++)
+		{
+			if (path[i].LinearVelocity.Y < -0.5f && path[i + 1].LinearVelocity.Y > 0.5f)
+			{
+				bounces++;
+				Assert.True(path[i].ObstacleId != "" || path[i + 1].ObstacleId != "", "bounce at sample " + i);
+			}
+		}
+		Assert.True(bounces > 1);
+	}
+
+	[Fact]
+	public void AShotWithNoDirectionStopsOnItsNaNCheck()
+	{
+		m_ball.FairwayShot(m_sim.TeeLocation, Vector2.Zero, 0.8f);
+		Assert.True(m_ball.RunSim(20, 0));
+		Assert.Empty(m_ball.BallPath);
+	}
+
+	[Fact]
 	public void PuttThatReachesTheCupStopsThere()
 	{
 		var start = new Vector2(53, 0.26f);
@@ -114,6 +140,7 @@ public class ShotTests
 	public void WindMovesTheBallOnlyWhileItTouchesNothing()
 	{
 		float still = Drive();
+		m_ball.UnloadHole();
 		m_ball.StartHole(m_sim.TeeLocation);
 		m_ball.SetWind(true, 2, new Vector2(1, 0));
 		float windy = Drive();

@@ -29,6 +29,7 @@ namespace FarseerPhysics.Dynamics
         public Vector2 Gravity;
         internal readonly List<Body> m_bodies = new List<Body>();
         readonly Dictionary<(Fixture, Fixture), Contact> m_touching = new Dictionary<(Fixture, Fixture), Contact>();
+        int m_stepCount;
 
         public World(Vector2 gravity)
         {
@@ -62,21 +63,26 @@ namespace FarseerPhysics.Dynamics
                 float radius = float.MaxValue;
                 foreach (Fixture f in body.FixtureList)
                     radius = System.Math.Min(radius, f.m_radius);
+                // A speed that is not a number still moves the body once, so its position shows it.
+                float speed = body.LinearVelocity.Length();
                 int subSteps = 1;
-                if (radius > 0 && radius < float.MaxValue)
-                    subSteps = (int)MathHelper.Clamp((float)System.Math.Ceiling(body.LinearVelocity.Length() * dt / (0.5f * radius)), 1, 64);
+                if (radius > 0 && radius < float.MaxValue && !float.IsNaN(speed))
+                    subSteps = (int)MathHelper.Clamp((float)System.Math.Ceiling(speed * dt / (0.5f * radius)), 1, 64);
                 float h = dt / subSteps;
                 for (int i = 0; i < subSteps && m_bodies.Contains(body); i++)
                 {
                     body.Position += body.LinearVelocity * h;
                     body.Rotation += body.AngularVelocity * h;
                     foreach (Fixture fixture in body.FixtureList.ToArray())
-                        Collide(fixture);
+                        Collide(fixture, i == subSteps - 1);
                 }
             }
+            m_stepCount++;
         }
 
-        void Collide(Fixture ball)
+        // As in Farseer, a contact made in a step lasts until a later step's contact pass finds
+        // the shapes apart, so contacts end only after the last sub-step of a step.
+        void Collide(Fixture ball, bool lastSubStep)
         {
             Body body = ball.Body;
             foreach (Body other in m_bodies.ToArray())
@@ -93,7 +99,7 @@ namespace FarseerPhysics.Dynamics
                     bool wasTouching = m_touching.TryGetValue(key, out Contact contact);
                     if (!overlaps)
                     {
-                        if (wasTouching)
+                        if (wasTouching && lastSubStep && contact.m_step < m_stepCount)
                         {
                             m_touching.Remove(key);
                             body.RaiseSeparation(ball, fixture);
@@ -108,6 +114,7 @@ namespace FarseerPhysics.Dynamics
                         // contact is made, before any handler changes the ball.
                         contact = new Contact(ball, fixture)
                         {
+                            m_step = m_stepCount,
                             Restitution = System.Math.Max(ball.Restitution, fixture.Restitution),
                             Friction = (float)System.Math.Sqrt(ball.Friction * fixture.Friction),
                         };
@@ -330,6 +337,7 @@ namespace FarseerPhysics.Dynamics.Contacts
         public Fixture FixtureB { get; private set; }
         public float Restitution { get; internal set; }
         public float Friction { get; internal set; }
+        internal int m_step;
         // Unit vector from fixture B towards the ball's centre.
         public Vector2 Normal { get; internal set; }
     }
