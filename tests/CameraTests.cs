@@ -134,8 +134,7 @@ public class CameraTests
 		var golfer = new CameraModuleGolfer();
 		m_control.SetCameraModule(golfer);
 		golfer.SetFollowObj(ball);
-		golfer.SyncToFollower();
-		Frames(20);
+		Host.RunFrame();
 		Near(new Vector2(6, 3), m_control.Position);
 
 		Drag(new Vector2(960, 540), new Vector2(1000, 540));

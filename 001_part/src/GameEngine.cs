@@ -31,6 +31,8 @@ public class GameEngine : MonoBehaviour
     void Awake()
     {
         Instance = this;
+        // Shared's code writes to OLog, which drops every message until a logger is registered.
+        Shared.OLog.RegisterLog(new Shared.LoggerConsole());
         // The session manager comes before the connector, which subscribes to it when started.
         m_managers = new List<IManager>
         {

@@ -144,6 +144,8 @@ public static class LerpUtils
         public SmoothLerpV2(float smoothTime)
         {
             m_smoothTime = smoothTime;
+            // A lerp that was never started stands at its end value.
+            m_elapsed = smoothTime;
         }
 
         public void SetStartVal(Vector2 v) { m_start = v; }
