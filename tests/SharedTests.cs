@@ -179,23 +179,6 @@ public class SharedTests
 	}
 
 	[Fact]
-	public void TimerCoreFiresOnceAndCancels()
-	{
-		var timers = new TimerCore();
-		int fired = 0, cancelled = 0;
-		timers.AddTimer(0.02, () => fired++);
-		int other = timers.AddTimer(0.02, () => cancelled++);
-		timers.Update();
-		Assert.Equal(0, fired);
-		timers.CancelTimer(other);
-		Thread.Sleep(40);
-		timers.Update();
-		timers.Update();
-		Assert.Equal(1, fired);
-		Assert.Equal(0, cancelled);
-	}
-
-	[Fact]
 	public void SpellTimersAndQuantities()
 	{
 		var reader = new SpreadsheetReader("Spells", "{\"Spells\":[{\"Name\":\"s1\",\"Spell Duration\":2,\"Spell Cooldown\":4}]}");

@@ -15,7 +15,7 @@ namespace FarseerPhysics.Dynamics
     public enum BodyType { Static, Kinematic, Dynamic }
 
     [Flags]
-    public enum Category { None = 0, Cat1 = 1, Cat2 = 2, All = int.MaxValue }
+    public enum Category { Cat1 = 1, Cat2 = 2, All = int.MaxValue }
 
     public delegate bool OnCollisionEventHandler(Fixture fixtureA, Fixture fixtureB, Contact contact);
     public delegate void OnSeparationEventHandler(Fixture fixtureA, Fixture fixtureB);
@@ -112,7 +112,7 @@ namespace FarseerPhysics.Dynamics
                     {
                         // As in Farseer, the mixed restitution and friction are fixed when the
                         // contact is made, before any handler changes the ball.
-                        contact = new Contact(ball, fixture)
+                        contact = new Contact
                         {
                             m_step = m_stepCount,
                             Restitution = System.Math.Max(ball.Restitution, fixture.Restitution),
@@ -127,7 +127,6 @@ namespace FarseerPhysics.Dynamics
                         m_touching[key] = contact;
                     }
 
-                    contact.Normal = normal;
                     if (!ball.IsSensor && !fixture.IsSensor)
                         Resolve(ball, fixture, contact, normal, penetration);
                 }
@@ -327,18 +326,12 @@ namespace FarseerPhysics.Dynamics.Contacts
 {
     public class Contact
     {
-        internal Contact(Fixture fixtureA, Fixture fixtureB)
+        internal Contact()
         {
-            FixtureA = fixtureA;
-            FixtureB = fixtureB;
         }
 
-        public Fixture FixtureA { get; private set; }
-        public Fixture FixtureB { get; private set; }
         public float Restitution { get; internal set; }
         public float Friction { get; internal set; }
         internal int m_step;
-        // Unit vector from fixture B towards the ball's centre.
-        public Vector2 Normal { get; internal set; }
     }
 }

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace VoxelBusters.NativePlugins
 {
 	[Flags]
-	public enum NotificationType { None = 0, Badge = 1, Sound = 2, Alert = 4 }
+	public enum NotificationType { Badge = 1, Sound = 2, Alert = 4 }
 
 	public enum eNotificationRepeatInterval { NONE }
 
@@ -46,10 +46,9 @@ namespace VoxelBusters.NativePlugins
 		public static event ReceivedNotificationResponse DidLaunchWithLocalNotificationEvent;
 		public static event ReceivedNotificationResponse DidReceiveLocalNotificationEvent;
 
-		public NotificationType RegisteredTypes { get; private set; }
 		public List<CrossPlatformNotification> Scheduled { get; } = new List<CrossPlatformNotification>();
 
-		public void RegisterNotificationTypes(NotificationType types) { RegisteredTypes = types; }
+		public void RegisterNotificationTypes(NotificationType types) { }
 
 		public string ScheduleLocalNotification(CrossPlatformNotification notification)
 		{

@@ -75,7 +75,8 @@ public static class OneSignal
 	static NotificationOpened s_opened;
 	static NotificationReceived s_received;
 
-	public static event PermissionObservable permissionObserver;
+	// No permission change reaches the stand-in, so its handlers are not kept.
+	public static event PermissionObservable permissionObserver { add { } remove { } }
 	public static event SubscriptionObservable subscriptionObserver;
 
 	public static string AppId { get; private set; }
@@ -123,10 +124,5 @@ public static class OneSignal
 	public static void ChangeSubscription(OSSubscriptionState to)
 	{
 		subscriptionObserver?.Invoke(new OSSubscriptionStateChanges { to = to });
-	}
-
-	public static void ChangePermission(OSPermissionState to)
-	{
-		permissionObserver?.Invoke(new OSPermissionStateChanges { to = to });
 	}
 }

@@ -78,10 +78,5 @@ namespace Servers
 				context.Response.Close();
 			}
 		}
-
-		public void Stop()
-		{
-			m_listener.Stop();
-		}
 	}
 }

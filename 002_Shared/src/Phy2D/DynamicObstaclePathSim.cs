@@ -44,11 +44,17 @@ namespace Shared.Phy2D
             get
             {
                 if (pathData.polygonTarget != null && pathData.polygonTarget.m_points.Count > 0)
+                {
                     return pathData.polygonTarget;
+                }
                 if (pathData.circleTarget != null && pathData.circleTarget.m_radius != 0)
+                {
                     return pathData.circleTarget;
+                }
                 if (pathData.boxTarget != null && pathData.boxTarget.m_size != null && pathData.boxTarget.m_size.Vector != Vector2.Zero)
+                {
                     return pathData.boxTarget;
+                }
                 return null;
             }
         }
@@ -61,9 +67,13 @@ namespace Shared.Phy2D
         {
             this.pathData = pathData;
             foreach (SceneDataVector2 p in pathData.linePoints)
+            {
                 m_points.Add(p.Vector);
+            }
             if (IsLoop && m_points.Count > 1)
+            {
                 m_points.Add(m_points[0]);
+            }
             for (int i = 1; i < m_points.Count; i++)
             {
                 m_lengths.Add(Vector2.Distance(m_points[i - 1], m_points[i]));
@@ -99,7 +109,9 @@ namespace Shared.Phy2D
         private Vector2 PositionAt(float time)
         {
             if (m_points.Count == 0)
+            {
                 return Vector2.Zero;
+            }
             return PointAt(PathDistance(Travelled(time)));
         }
 
@@ -107,7 +119,9 @@ namespace Shared.Phy2D
         {
             float rotation = m_startRotation + pathData.independentRotationSpeed * System.Math.Max(time, 0);
             if (!Moves || pathData.rotateInfo.Count == 0)
+            {
                 return rotation;
+            }
 
             float travelled = Travelled(time);
             if (IsLoop || IsPingPong)
@@ -135,11 +149,15 @@ namespace Shared.Phy2D
                 foreach (SceneDataVector2 other in pathData.rotateInfo)
                 {
                     if (other.y * m_length > start && other.y * m_length < end)
+                    {
                         end = other.y * m_length;
+                    }
                 }
                 float overlap = System.Math.Min(end, to) - System.Math.Max(start, from);
                 if (overlap > 0)
+                {
                     turn += pathData.rotateInfo[i].x * overlap / pathData.speed;
+                }
             }
             return turn;
         }
@@ -150,15 +168,21 @@ namespace Shared.Phy2D
         private float Travelled(float time)
         {
             if (!Moves || time <= 0)
+            {
                 return 0;
+            }
 
             float traversalTime = m_length / pathData.speed;
             foreach (SceneDataVector2 pause in pathData.pauseInfo)
+            {
                 traversalTime += pause.x;
+            }
 
             int traversals = (int)(time / traversalTime);
             if (!IsLoop && !IsPingPong && traversals > 0)
+            {
                 return m_length;
+            }
 
             bool back = IsPingPong && traversals % 2 == 1;
             float remaining = time - traversals * traversalTime;
@@ -170,7 +194,9 @@ namespace Shared.Phy2D
                 float at = (back ? 1 - pause.y : pause.y) * m_length;
                 float moveTime = (at - position) / pathData.speed;
                 if (remaining <= moveTime)
+                {
                     break;
+                }
                 remaining -= moveTime;
                 position = at;
                 if (remaining <= pause.x)
@@ -189,9 +215,13 @@ namespace Shared.Phy2D
         private float PathDistance(float travelled)
         {
             if (!Moves)
+            {
                 return 0;
+            }
             if (IsLoop)
+            {
                 return travelled % m_length;
+            }
             if (IsPingPong)
             {
                 float cycle = travelled % (2 * m_length);
@@ -205,7 +235,9 @@ namespace Shared.Phy2D
             for (int i = 0; i < m_lengths.Count; i++)
             {
                 if (distance <= m_lengths[i])
+                {
                     return m_lengths[i] > 0 ? Vector2.Lerp(m_points[i], m_points[i + 1], distance / m_lengths[i]) : m_points[i];
+                }
                 distance -= m_lengths[i];
             }
             return m_points[m_points.Count - 1];
