@@ -35,9 +35,6 @@ namespace Shared
 		{
 			LinkStats = new NetLinkStats();
 			m_socketError = delegate(NetError e) { };
-			m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-			m_socket.Blocking = false;
-
 			BindResult result = Bind(0);
 			if (result.Error)
 			{
@@ -52,13 +49,10 @@ namespace Shared
 		{
 			try
 			{
-				if (m_socket.IsBound)
-				{
-					// A socket binds once, so a new port needs a new socket.
-					m_socket.Close();
-					m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-					m_socket.Blocking = false;
-				}
+				// A socket binds once, so each bind takes a new socket.
+				m_socket?.Close();
+				m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+				m_socket.Blocking = false;
 				m_socket.Bind(new IPEndPoint(address ?? IPAddress.Any, port));
 				return new BindResult(false, false);
 			}
