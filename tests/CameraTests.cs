@@ -61,7 +61,7 @@ public class CameraTests
 	{
 		Assert.Equal(60f, m_control.Bounds.size.x);
 		m_control.SetOrthoSize(30);
-		Assert.Equal(20f, m_control.Camera.orthographicSize);
+		Assert.Equal(60f / 2 * 1080 / 1920, m_control.Camera.orthographicSize, 3);
 		m_control.SetOrthoSize(19);
 		Assert.Equal(60f / 2 * 1080 / 1920, m_control.Camera.orthographicSize, 3);
 		m_control.SetOrthoSize(8);
@@ -123,6 +123,12 @@ public class CameraTests
 		m_control.SetOrthoSize(10);
 		Host.RunFrame();
 		Assert.Equal(7f, m_control.Camera.orthographicSize, 3);
+
+		// Lifting one finger of a pinch starts a new pan rather than jumping.
+		Vector2 pinched = m_control.Position;
+		Input.touches.RemoveAt(0);
+		Host.RunFrame();
+		Assert.Equal(pinched, m_control.Position);
 		Input.touchSupported = false;
 	}
 
@@ -154,6 +160,11 @@ public class CameraTests
 		Frames(70);
 		Assert.Equal(panned, m_control.Position);
 		Frames(120);
+		Near(new Vector2(-6, 0), m_control.Position);
+
+		spectator.DisableFollower();
+		ball.transform.position = new Vector3(6, 3, 0);
+		Frames(20);
 		Near(new Vector2(-6, 0), m_control.Position);
 	}
 

@@ -40,6 +40,11 @@ public class ServerLinkTests
 		Assert.False(GameEngine.SessionMgr.SessionConnected);
 		Assert.True(Frames(() => server.Disconnects == 1, server.Update));
 
+		// Disconnecting while the request is pending drops it.
+		connector.ConnectSession("match", session, errors.Add);
+		connector.DisconnectSession("match");
+		Assert.False(NetworkTests.Pump(() => connector.IsConnected || GameEngine.SessionMgr.SessionConnected, 500, Host.RunFrame, server.Update));
+
 		connector.ConnectSession("match", session, errors.Add);
 		connector.ConnectSession("match", session, errors.Add);
 		Assert.IsType<NetErrorSessionConnect>(Assert.Single(errors));

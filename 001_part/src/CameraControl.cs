@@ -96,8 +96,9 @@ public class CameraControl : MonoBehaviour
         {
             // Too tall
             verticalSize = Bounds.size.y / 2f;
+            horizonalSize = verticalSize * Screen.width / Screen.height;
         }
-        else if (horizonalSize*2f > Bounds.size.x)
+        if (horizonalSize*2f > Bounds.size.x)
         {
             // Too wide
             horizonalSize = Bounds.size.x / 2f; 

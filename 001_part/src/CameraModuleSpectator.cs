@@ -36,7 +36,7 @@ public class CameraModuleSpectator : CameraModuleZoomPan, ICameraFollower
         {
             UpdateFollow();
         }
-        else if (!m_enableFollowing && m_followObject != null)
+        else if (!m_enableFollowing && m_followObject != null && m_pauseTimer > 0)
         {
             m_pauseTimer -= Time.deltaTime;
             if (m_pauseTimer <= 0)
@@ -81,5 +81,6 @@ public class CameraModuleSpectator : CameraModuleZoomPan, ICameraFollower
     public void DisableFollower()
     {
         m_enableFollowing = false;
+        m_pauseTimer = 0;
     }
 }

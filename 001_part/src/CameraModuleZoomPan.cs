@@ -8,6 +8,7 @@ public class CameraModuleZoomPan : CameraModule
 {
     private bool m_mouseDown;
     private bool m_touchDown;
+    private bool m_touchZoom;
     private bool m_wasUI;
 
     private readonly float k_zoomScale = 0.5f;
@@ -70,9 +71,10 @@ public class CameraModuleZoomPan : CameraModule
             {
                 // PAN the same as mouse
                 Touch touch = Input.GetTouch(0);
-                if (!m_touchDown)
+                if (!m_touchDown || m_touchZoom)
                 {
-                    // The first frame only records the anchor, so the camera does not jump.
+                    // The first frame, and the first after a pinch, only records the anchor, so
+                    // the camera does not jump.
                     PanStart(touch.position);
                 }
                 else
@@ -82,6 +84,7 @@ public class CameraModuleZoomPan : CameraModule
 
                 processedTouch = true;
                 m_touchDown = true;
+                m_touchZoom = false;
             }
             else if (Input.touchCount == 2)
             {
@@ -107,6 +110,7 @@ public class CameraModuleZoomPan : CameraModule
 
                 processedTouch = true;
                 m_touchDown = true;
+                m_touchZoom = true;
             }
             else
             {

@@ -92,7 +92,7 @@ public class SessionConnector : IManager
         if (OwnerName == ownerName)
         {
             m_onErrorCallback = null;
-            if (m_state == ConnectionState.Connected)
+            if (m_state == ConnectionState.Connected || m_state == ConnectionState.RequestingConnection)
             {
                 m_state = ConnectionState.None;
 
