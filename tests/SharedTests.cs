@@ -108,6 +108,19 @@ public class SharedTests
 		Assert.Equal(new[] { PacketType.TV_CHANNEL_INIT, PacketType.START_COURSE, PacketType.COURSE_COMPLETE },
 			provider.Sent.Select(s => s.Key.Header.Type));
 		Assert.True(recorder.IsReplayDone());
+
+		// A viewer who joins during replay gets a sim time counted from the replayed hole load.
+		recorder.Record();
+		provider.Receive(init);
+		provider.Receive(course);
+		provider.Receive(new NetPacketLoadHole());
+		Thread.Sleep(200);
+		provider.Receive(new NetPacketCourseComplete());
+		Assert.True(recorder.Replay());
+		Thread.Sleep(5);
+		recorder.Update();
+		recorder.InitializeClientState(2);
+		Assert.InRange(((NetPacketInitializeState)provider.SentTo(2).Last()).m_simTime, 0f, 0.1f);
 	}
 
 	[Fact]
@@ -196,6 +209,9 @@ public class SharedTests
 		Assert.Equal(0.375f, spell.GetCooldownPercent());
 		spell.TickTimers(10);
 		Assert.True(spell.IsReady());
+		spell.Activate();
+		spell.TickTimers(1);
+		Assert.True(spell.TickTimers(1));
 
 		spell.SetQuantity(2);
 		spell.AddQuanity(3);

@@ -150,6 +150,37 @@ public class ShotTests
 		Assert.InRange(Acceleration(path, path.Count - 3).X, -0.5f, 0.01f);
 		Assert.Equal(0, m_sim.Gravity.X, 3);
 		Assert.Equal(-9.8f, m_sim.Gravity.Y, 3);
+
+		// A hole that starts with the ball on the ground keeps its contact, so no wind acts.
+		m_ball.UnloadHole();
+		m_ball.StartHole(new Vector2(10, 0.24f));
+		m_ball.RunSim(1, 0);
+		Assert.Equal(0, m_sim.Gravity.X, 3);
+	}
+
+	[Fact]
+	public void ATwoPointChainIsPlacedAndTurnedWhereTheSceneSetsIt()
+	{
+		var wall = new SceneDataEdge { m_name = "wall", m_position = new SceneDataVector2 { x = 20, y = 5 }, m_rotationRad = MathHelper.PiOver2 };
+		wall.m_points.Add(new SceneDataVector2 { x = -2, y = 0 });
+		wall.m_points.Add(new SceneDataVector2 { x = 2, y = 0 });
+		m_scene.Edges.Add(wall);
+		Assert.True(m_sim.LoadScene(m_scene));
+		m_ball.UnloadHole();
+		var start = new Vector2(17, 5);
+		m_ball.StartHole(start);
+		m_ball.StartDirectFlight(start, new Vector2(1, 0), 2f);
+		m_ball.RunSim(1, 0);
+		BallInfo hit = m_ball.BallPath[FirstContact(m_ball.BallPath)];
+		Assert.InRange(hit.Position.X, 19.6f, 19.8f);
+	}
+
+	[Fact]
+	public void ABallMadeBeforeAnySceneIsFinalizedQuietly()
+	{
+		new Action(() => new PhySim(new PhysicsEngine(), SharedTests.Data(PhysicsData.k_fileName), new ObstacleDataMgr()).CreateBall())();
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
 	}
 
 	[Fact]

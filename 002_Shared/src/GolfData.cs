@@ -88,6 +88,7 @@ namespace Shared
             PuttAnimTime = 0.0f;
 
 			LoadFromData(rawData);
+			m_initialized = true;
 		}
 
 		private static void LoadFromData(string rawData)

@@ -99,15 +99,13 @@ namespace Shared
 				{
 					Directory.CreateDirectory(logDir);
 				}
+				m_enableLogging = true;
 			}
 			catch (System.Exception e)
 			{
 				m_initMsgs.Add("Exception while setting up log file: " + e.Message + ".  Logging disabled.");
 				m_enableLogging = false;
 			}
-			// Runs after the catch too, so logging ends enabled even when set-up failed; LogToFile
-			// then turns it off on the first failed write.
-			m_enableLogging = true;
 		}
 
 		/// <summary>

@@ -127,6 +127,8 @@ namespace Shared
 			PacketsReceived++;
 			// Counters are int, so a long session past about 2 GB wraps negative.
 			BytesReceived += packetSize;
+			MinPacketSizeReceived = PacketsReceived == 1 ? packetSize : System.Math.Min(MinPacketSizeReceived, packetSize);
+			MaxPacketSizeReceived = System.Math.Max(MaxPacketSizeReceived, packetSize);
 			LogReceivePackets(1);
 			LogReceiveBytes(packetSize);
 		}
@@ -139,6 +141,8 @@ namespace Shared
 		{
 			PacketsTransmitted++;
 			BytesTransmitted += packetSize;
+			MinPacketSizeTransmitted = PacketsTransmitted == 1 ? packetSize : System.Math.Min(MinPacketSizeTransmitted, packetSize);
+			MaxPacketSizeTransmitted = System.Math.Max(MaxPacketSizeTransmitted, packetSize);
 			LogTransmitPackets(1);
 			LogTransmitBytes(packetSize);
 		}

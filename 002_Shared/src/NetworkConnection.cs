@@ -24,11 +24,11 @@ namespace Shared
             m_connectionId = m_instanceCount++;
             MTU = 1400;
             ConnectionId = InvalidConnectionId;
-            Initialize();
 
             // Create a do-nothing network error handler to avoid worry about
             // checking the handler for null.
             m_onNetworkError = delegate(long b, NetError e) { };
+            Initialize();
         }
 
         //==================================================================================================
@@ -137,7 +137,10 @@ namespace Shared
                 }
                 catch (System.Exception ex)
                 {
-                    m_socket.m_socketError -= OnSocketError;
+                    if (m_socket != null)
+                    {
+                        m_socket.m_socketError -= OnSocketError;
+                    }
                     m_socket = null;
 
                     m_initialized = false;

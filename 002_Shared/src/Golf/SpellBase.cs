@@ -278,8 +278,7 @@ namespace Shared.Golf
         }
 
         /// <summary>
-        /// Returns true only on the tick where ActiveTimer crosses below zero; landing exactly on
-        /// zero returns false.
+        /// Returns true only on the tick where ActiveTimer runs out.
         /// </summary>
         public bool TickTimers(float deltaTime)
         {
@@ -299,7 +298,7 @@ namespace Shared.Golf
             {
                 ActiveTimer -= deltaTime;
 
-                if (ActiveTimer < 0)
+                if (ActiveTimer <= 0)
                 {
                     ActiveTimer = 0;
                     finishedStroke = true;

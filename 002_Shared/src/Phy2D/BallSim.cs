@@ -120,10 +120,10 @@ namespace Shared.Phy2D
             MyBall = m_physSim.CreateBall();
             MyBall.SetCallbacks(this.OnCollision, this.OnSeparation, this.OnSimUpdate);
             BallDamper.SetBall(MyBall);
-            SetBallPosition(location);
             // Contacts from the last hole must not carry over, or wind would stay off and the
-            // damper would read stale state.
+            // damper would read stale state; the null step then registers the new ones.
             m_collisionTracker.Clear();
+            SetBallPosition(location);
         }
 
         /// <summary>

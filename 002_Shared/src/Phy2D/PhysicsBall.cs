@@ -38,9 +38,11 @@ namespace Shared.Phy2D
         /// </summary>
         ~PhysicsBall()
         {
-            // This runs in the finalizer, so it fails if Ball was never set.
-            this.Ball.OnCollision -= OnCollision;
-            this.Ball.OnSeparation -= OnSeperation;
+            if (this.Ball != null)
+            {
+                this.Ball.OnCollision -= OnCollision;
+                this.Ball.OnSeparation -= OnSeperation;
+            }
         }
 
         /// <summary>

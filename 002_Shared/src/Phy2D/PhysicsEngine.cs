@@ -147,10 +147,11 @@ namespace Shared.Phy2D
             tBall.Rotation = 0;
 
             tBall.BodyType = BodyType.Dynamic;
-            tBall.Mass = ball.Mass;
             tBall.GravityScale = ball.GravityScale;
             // Only the ball fixture is Cat1, and it collides only with Cat2, the scene bodies.
             Fixture ballfix = FixtureFactory.AttachCircle(ball.Radius, ball.Density, tBall, ball.UserData);
+            // Set after the fixture, whose density would otherwise replace the configured mass.
+            tBall.Mass = ball.Mass;
             ballfix.CollisionCategories = Category.Cat1;
             ballfix.CollidesWith = Category.Cat2;
             ball.SetBall(tBall);
@@ -171,8 +172,8 @@ namespace Shared.Phy2D
             if (pdo != null)
             {
                 // A body is built only for an obstacle that has neither a moving body nor surfaces
-                // yet, so one that is added again reuses its existing bodies.
-                if (pdo.DynamicObstancle == null && pdo.Surfaces == null)
+                // yet, so one that is added again reuses its existing bodies; removal clears them.
+                if (pdo.DynamicObstancle == null && (pdo.Surfaces == null || pdo.Surfaces.Count == 0))
                 {
                     pdo.CreatePolygon(m_world);
                 }
@@ -192,6 +193,7 @@ namespace Shared.Phy2D
                 if (dyo.DynamicObstancle != null)
                 {
                     m_world.RemoveBody(dyo.DynamicObstancle);
+                    dyo.DynamicObstancle = null;
                 }
                 if (dyo.Surfaces != null && dyo.Surfaces.Count > 0)
                 {
@@ -202,6 +204,7 @@ namespace Shared.Phy2D
                             m_world.RemoveBody(dys.body);
                         }
                     }
+                    dyo.Surfaces.Clear();
                 }
             }
             // The list is emptied after the bodies are removed, so the engine stops updating those
@@ -309,12 +312,11 @@ namespace Shared.Phy2D
             // Only the convex hull of the points is used, so points that make a concave path are
             // dropped.
             Vertices convexPoints = FarseerPhysics.Common.ConvexHull.GiftWrap.GetConvexHull(points);
-            // Two hull points make a single edge, which needs the scene offset added by hand.
+            // Two hull points make a single edge, whose body is placed at the scene offset by hand.
             if (convexPoints.Count == 2)
             {
-                Vector2 v1 = convexPoints[0] + edge.m_position.Vector;
-                Vector2 v2 = convexPoints[1] + edge.m_position.Vector;
-                body = BodyFactory.CreateEdge(m_world, v1, v2, obstacle);
+                body = BodyFactory.CreateEdge(m_world, convexPoints[0], convexPoints[1], obstacle);
+                body.Position = edge.m_position.Vector;
             }
             else if (convexPoints.Count > 2)
             {

@@ -102,6 +102,7 @@ namespace Shared.Recorders
 				// catch up rather than skipping packets.
 				while (this.m_replayIndex >= 0 && this.m_replayIndex < this.m_packets.Count && elapsed > this.m_packets[this.m_replayIndex].timestamp)
 				{
+					this.ProcessPacket(this.m_packets[this.m_replayIndex].packet);
 					this.m_networkProvider.RNP_SendPacket(this.m_packets[this.m_replayIndex].packet, this.m_activeHosts);
 					this.m_replayIndex++;
 				}
