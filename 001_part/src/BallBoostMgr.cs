@@ -47,13 +47,13 @@ public class BallBoostMgr : IManager
     /// </summary>
     public BallBoost CreateBallBoost(string boostId, int quantity)
     {
-        var tmpltSpell = GetBoostTemplate(boostId);
-        if (tmpltSpell != null)
+        var tmpltBoost = GetBoostTemplate(boostId);
+        if (tmpltBoost != null)
         {
             // Copying keeps SetQuantity from changing the shared template.
-            var spell = new BallBoost(tmpltSpell);
-            spell.SetQuantity(quantity);
-            return spell;
+            var boost = new BallBoost(tmpltBoost);
+            boost.SetQuantity(quantity);
+            return boost;
         }
 
         return null;

@@ -77,11 +77,11 @@ public class ClubMgr : IManager
     /// </summary>
     public GolfClub CreateClub(string clubId)
     {
-        var tmpltTrail = GetClubTemplate(clubId);
-        if(tmpltTrail != null)
+        var tmpltClub = GetClubTemplate(clubId);
+        if(tmpltClub != null)
         {
             // Copies the template, so changes to a club instance do not reach the shared data.
-            var newClub = new GolfClub(tmpltTrail);
+            var newClub = new GolfClub(tmpltClub);
             return newClub;
         }
 

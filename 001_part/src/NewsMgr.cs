@@ -8,7 +8,7 @@ using net.velmevel.proto;
 public class NewsMgr : IManager
 {
     // asset name
-    private readonly string k_charactersFileName = "News";
+    private readonly string k_fileName = "News";
 
     // item list
     private List<ResNews> m_newsList = null;
@@ -40,8 +40,8 @@ public class NewsMgr : IManager
     {
         m_newsList = new List<ResNews>();
 
-        string assetText = Common.SpreadsheetLoader.LoadData(k_charactersFileName);
-        SpreadsheetReader sr = new SpreadsheetReader(k_charactersFileName, assetText);
+        string assetText = Common.SpreadsheetLoader.LoadData(k_fileName);
+        SpreadsheetReader sr = new SpreadsheetReader(k_fileName, assetText);
 
         foreach (var strSheet in sr.Sheets)
         {

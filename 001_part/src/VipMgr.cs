@@ -8,7 +8,7 @@ public class VipMgr : IManager
 {
     Dictionary<int, int> m_vipInfo;
 
-    private readonly string k_charactersFileName = "VipInfo";
+    private readonly string k_fileName = "VipInfo";
 
     public VipMgr() { }
 
@@ -28,8 +28,8 @@ public class VipMgr : IManager
     void LoadForm()
     {
         m_vipInfo = new Dictionary<int, int>();
-        string sheetsData = Common.SpreadsheetLoader.LoadData(k_charactersFileName);
-        var reader = new Shared.SpreadsheetReader(k_charactersFileName, sheetsData);
+        string sheetsData = Common.SpreadsheetLoader.LoadData(k_fileName);
+        var reader = new Shared.SpreadsheetReader(k_fileName, sheetsData);
         foreach (string sheetName in reader.Sheets)
         {
             reader.Sheet = sheetName;

@@ -8,7 +8,7 @@ public class WordFilterMgr : IManager
 {
     List<ResWordFilter> m_filters;
 
-    private readonly string k_charactersFileName = "WordFilter";
+    private readonly string k_fileName = "WordFilter";
 
     public WordFilterMgr() { }
 
@@ -28,8 +28,8 @@ public class WordFilterMgr : IManager
     void LoadForm()
     {
         m_filters = new List<ResWordFilter>();
-        string sheetsData = Common.SpreadsheetLoader.LoadData(k_charactersFileName);
-        var reader = new Shared.SpreadsheetReader(k_charactersFileName, sheetsData);
+        string sheetsData = Common.SpreadsheetLoader.LoadData(k_fileName);
+        var reader = new Shared.SpreadsheetReader(k_fileName, sheetsData);
         foreach (string sheetName in reader.Sheets)
         {
             reader.Sheet = sheetName;
