@@ -27,7 +27,7 @@ namespace Shared
 
             // Create a do-nothing network error handler to avoid worry about
             // checking the handler for null.
-            m_onNetworkError = delegate(long b, NetError e) { };
+            m_onNetworkError = delegate(long connectionId, NetError e) { };
             Initialize();
         }
 

@@ -79,23 +79,23 @@ namespace Shared.Golf
 			{
 				return null;
 			}
-			ObstacleSet obstacleSetInternal = this.GetObstacleSetInternal(id);
-			if (obstacleSetInternal == null)
+			ObstacleSet obstacleSet = this.GetObstacleSetInternal(id);
+			if (obstacleSet == null)
 			{
 				OLog.LogError("ObstacleMgr - could not find ObstacleSet for: " + id);
 			}
-			return obstacleSetInternal;
+			return obstacleSet;
 		}
 
 		public ObstacleSet GetObstacleSet(ObstacleType type)
 		{
 			// Returns the first set of this type. Which one that is, when several share a type,
 			// follows dictionary enumeration order.
-			foreach (ObstacleSet current in this.m_obstacleSets.Values)
+			foreach (ObstacleSet obstacleSet in this.m_obstacleSets.Values)
 			{
-				if (current.ObstacleType == type)
+				if (obstacleSet.ObstacleType == type)
 				{
-					return current;
+					return obstacleSet;
 				}
 			}
 			OLog.LogWarning("ObstacleMgr - could not find ObstacleSet for: " + type.ToString());

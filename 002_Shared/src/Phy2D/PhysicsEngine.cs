@@ -221,14 +221,14 @@ namespace Shared.Phy2D
 
             // Farseer takes the full width and height; the density of 1 has no effect once the
             // body is made static.
-            Body flatArea1 = BodyFactory.CreateRectangle(m_world, box.m_size.x, box.m_size.y, 1f, box.m_position.Vector, obstacle);
-            flatArea1.BodyType = BodyType.Static;
-            flatArea1.Rotation = box.m_rotationRad;
-            flatArea1.IsSensor = obstacle.IsSensor;
-            flatArea1.CollisionCategories = Category.Cat2;
-            flatArea1.CollidesWith = Category.Cat1;
+            Body body = BodyFactory.CreateRectangle(m_world, box.m_size.x, box.m_size.y, 1f, box.m_position.Vector, obstacle);
+            body.BodyType = BodyType.Static;
+            body.Rotation = box.m_rotationRad;
+            body.IsSensor = obstacle.IsSensor;
+            body.CollisionCategories = Category.Cat2;
+            body.CollidesWith = Category.Cat1;
 
-            m_bodyList.Add(obstacle, flatArea1);
+            m_bodyList.Add(obstacle, body);
         }
         public override void CreateCircle(SceneDataCircle circle, Obstacle obstacle)
         {
@@ -237,14 +237,14 @@ namespace Shared.Phy2D
                 return;
             }
 
-            Body flatArea1 = BodyFactory.CreateCircle(m_world, circle.m_radius, 1f, circle.m_position.Vector, obstacle);
-            flatArea1.BodyType = BodyType.Static;
-            flatArea1.Rotation = circle.m_rotationRad;
-            flatArea1.IsSensor = obstacle.IsSensor;
-            flatArea1.CollisionCategories = Category.Cat2;
-            flatArea1.CollidesWith = Category.Cat1;
+            Body body = BodyFactory.CreateCircle(m_world, circle.m_radius, 1f, circle.m_position.Vector, obstacle);
+            body.BodyType = BodyType.Static;
+            body.Rotation = circle.m_rotationRad;
+            body.IsSensor = obstacle.IsSensor;
+            body.CollisionCategories = Category.Cat2;
+            body.CollidesWith = Category.Cat1;
 
-            m_bodyList.Add(obstacle, flatArea1);
+            m_bodyList.Add(obstacle, body);
         }
         public override void CreatePolygon(SceneDataSimplePolygon polygon, Obstacle obstacle)
         {
@@ -259,14 +259,14 @@ namespace Shared.Phy2D
                 points.Add(p.Vector);
             }
 
-            Body flatArea1 = BodyFactory.CreatePolygon(m_world, points, 1f, polygon.m_position.Vector, obstacle);
-            flatArea1.BodyType = BodyType.Static;
-            flatArea1.Rotation = polygon.m_rotationRad;
-            flatArea1.IsSensor = obstacle.IsSensor;
-            flatArea1.CollisionCategories = Category.Cat2;
-            flatArea1.CollidesWith = Category.Cat1;
+            Body body = BodyFactory.CreatePolygon(m_world, points, 1f, polygon.m_position.Vector, obstacle);
+            body.BodyType = BodyType.Static;
+            body.Rotation = polygon.m_rotationRad;
+            body.IsSensor = obstacle.IsSensor;
+            body.CollisionCategories = Category.Cat2;
+            body.CollidesWith = Category.Cat1;
 
-            m_bodyList.Add(obstacle, flatArea1);
+            m_bodyList.Add(obstacle, body);
         }
         public override void CreatePolygon(SceneDataComplexPolygon polygon, Obstacle obstacle)
         {
@@ -286,13 +286,13 @@ namespace Shared.Phy2D
                 vertsList.Add(points);
             }
 
-            Body flatArea1 = BodyFactory.CreateCompoundPolygon(m_world, vertsList, 1f, polygon.m_position.Vector, obstacle);
-            flatArea1.BodyType = BodyType.Static;
-            flatArea1.Rotation = polygon.m_rotationRad;
-            flatArea1.IsSensor = obstacle.IsSensor;
-            flatArea1.CollisionCategories = Category.Cat2;
-            flatArea1.CollidesWith = Category.Cat1;
-            m_bodyList.Add(obstacle, flatArea1);
+            Body body = BodyFactory.CreateCompoundPolygon(m_world, vertsList, 1f, polygon.m_position.Vector, obstacle);
+            body.BodyType = BodyType.Static;
+            body.Rotation = polygon.m_rotationRad;
+            body.IsSensor = obstacle.IsSensor;
+            body.CollisionCategories = Category.Cat2;
+            body.CollidesWith = Category.Cat1;
+            m_bodyList.Add(obstacle, body);
         }
 
         public override void CreateChain(SceneDataEdge edge, Obstacle obstacle)

@@ -164,21 +164,21 @@ namespace Shared.Recorders
 			bool hasMatchInit = false;
 			bool hasStartCourse = false;
 			bool hasCourseComplete = false;
-			foreach (GolfRecorder.RecorderEntry packet in this.m_packets)
+			foreach (GolfRecorder.RecorderEntry entry in this.m_packets)
 			{
-				if (packet.packet.Header.Type == PacketType.TV_CHANNEL_INIT)
+				if (entry.packet.Header.Type == PacketType.TV_CHANNEL_INIT)
 				{
-					NetPacketTVChannelInit netPacketTVChannelInit = (NetPacketTVChannelInit)packet.packet;
+					NetPacketTVChannelInit netPacketTVChannelInit = (NetPacketTVChannelInit)entry.packet;
 					if (netPacketTVChannelInit.m_type == NetPacketTVChannelInit.ContentType.Match || netPacketTVChannelInit.m_type == NetPacketTVChannelInit.ContentType.MatchReplay)
 					{
 						hasMatchInit = true;
 					}
 				}
-				else if (packet.packet.Header.Type == PacketType.START_COURSE)
+				else if (entry.packet.Header.Type == PacketType.START_COURSE)
 				{
 					hasStartCourse = true;
 				}
-				else if (packet.packet.Header.Type == PacketType.COURSE_COMPLETE)
+				else if (entry.packet.Header.Type == PacketType.COURSE_COMPLETE)
 				{
 					hasCourseComplete = true;
 				}
