@@ -76,8 +76,7 @@ namespace Shared.Golf
             float x1 = rotateObjPos.X - basePointPos.X;
             float y1 = rotateObjPos.Y - basePointPos.Y;
 
-            // Degrees to radians, pi / 180.
-            float rotateRad = angleRotate * 0.01745329f;
+            float rotateRad = angleRotate * Math.Deg2Rad;
 
             double cosRad = System.Math.Cos(rotateRad);
             double sinRad = System.Math.Sin(rotateRad);

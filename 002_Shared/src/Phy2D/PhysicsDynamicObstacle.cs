@@ -39,8 +39,7 @@ namespace Shared.Phy2D
             {
                 DynamicObstancle.Position = Sim.CurrentPos;
                 // The path sim gives its rotation in degrees, and Farseer expects radians.
-                // 0.01745329 is pi/180, so 90 degrees becomes about 1.5708.
-                DynamicObstancle.Rotation = Sim.CurrentRotation * 0.01745329f;
+                DynamicObstancle.Rotation = Sim.CurrentRotation * Math.Deg2Rad;
                 DynamicObstancle.LinearVelocity = Sim.LinearVelocity;
                 DynamicObstancle.AngularVelocity = Sim.AngularVelocity;
             }
@@ -56,7 +55,7 @@ namespace Shared.Phy2D
                         // turn with the body. Velocities are copied so the ball gets correct
                         // contact responses.
                         data.body.Position = DynamicObstacleFollower.GetPositionAfterRotate( Sim.CurrentRotation , Sim.CurrentPos + data.positionOffset , Sim.CurrentPos);
-                        data.body.Rotation = (Sim.CurrentRotation * 0.01745329f) + data.rotationRadOffset;
+                        data.body.Rotation = (Sim.CurrentRotation * Math.Deg2Rad) + data.rotationRadOffset;
                         data.body.LinearVelocity = Sim.LinearVelocity;
                         data.body.AngularVelocity = Sim.AngularVelocity;
                     }
@@ -128,7 +127,7 @@ namespace Shared.Phy2D
                 // Kinematic bodies follow the path positions set each update and are not pushed by
                 // the ball.
                 boundsBody.BodyType = BodyType.Kinematic;
-                boundsBody.Rotation = (Sim.CurrentRotation * 0.01745329f);
+                boundsBody.Rotation = (Sim.CurrentRotation * Math.Deg2Rad);
                 // These obstacles sit in Cat2 and only collide with Cat1.
                 boundsBody.CollisionCategories = FarseerPhysics.Dynamics.Category.Cat2;
                 boundsBody.CollidesWith        = FarseerPhysics.Dynamics.Category.Cat1;
@@ -164,7 +163,7 @@ namespace Shared.Phy2D
                     // report that surface and not the parent.
                     var boundsBody = BodyFactory.CreatePolygon(world, vertices, 1.0f, Sim.CurrentPos + data.m_position.Vector, Sim.surfaces[dataIdx]);
                     boundsBody.BodyType           = BodyType.Kinematic;
-                    boundsBody.Rotation           = data.m_rotationRad + (Sim.CurrentRotation * 0.01745329f);
+                    boundsBody.Rotation           = data.m_rotationRad + (Sim.CurrentRotation * Math.Deg2Rad);
                     boundsBody.CollisionCategories = FarseerPhysics.Dynamics.Category.Cat2;
                     boundsBody.CollidesWith        = FarseerPhysics.Dynamics.Category.Cat1;
 
