@@ -81,8 +81,7 @@ public class ClubMgr : IManager
         if(tmpltClub != null)
         {
             // Copies the template, so changes to a club instance do not reach the shared data.
-            var newClub = new GolfClub(tmpltClub);
-            return newClub;
+            return new GolfClub(tmpltClub);
         }
 
         return new GolfClub();

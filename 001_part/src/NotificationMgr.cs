@@ -43,7 +43,7 @@ public static class NotificationMgr
         Debug.Log("NotificationMgr RegisterEvents");
 
         NPBinding.NotificationService.RegisterNotificationTypes(
-            (NotificationType)((int)NotificationType.Alert | (int)NotificationType.Badge | (int)NotificationType.Sound)
+            NotificationType.Alert | NotificationType.Badge | NotificationType.Sound
             );
 
         NotificationService.DidLaunchWithLocalNotificationEvent += OnAppStartWithNotification;
@@ -245,8 +245,7 @@ public static class NotificationMgr
 
     public static int GetTimeSpanInSeconds(long timeInMills1, long timeInMills2)
     {
-        int ret = (int)((timeInMills1 - timeInMills2) / 1000);
-        return ret;
+        return (int)((timeInMills1 - timeInMills2) / 1000);
     }
 
     private static void OnStartWithChestOpenNotification()
@@ -275,7 +274,7 @@ public static class NotificationMgr
         string barText = UIUtility.GetLocal(k_chestOpenBarTextTag);
         string title = UIUtility.GetLocal(k_chestOpenTitleTag);
         string text = UIUtility.GetLocal(k_chestOpenTextTag);
-        string tag = "chest_1"; ;
+        string tag = "chest_1";
         LocalAction localAction = LocalAction.LA_CHEST_OPEN;
         SendNotification(barText, title, text, 5, localAction, tag, k_soundChests);
     }

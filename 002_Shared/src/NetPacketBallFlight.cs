@@ -41,7 +41,7 @@ namespace Shared
 				serializer.Serialize(AngularVelocity);
 				serializer.Serialize(ObstacleId);
 				serializer.Serialize(ObstacleName);
-				serializer.Serialize((Enum)ObstacleType);
+				serializer.Serialize(ObstacleType);
 			}
 
 			public BallInfo(NetPacketSerializer serializer)
@@ -63,10 +63,9 @@ namespace Shared
 		public NetPacketBallFlight(string playerId, float simTime, List<BallInfo> points, bool powerShot, bool isUpdate, bool allowsSpin, string followDynamicObstacleName, Vector2 followDynamicObstacleOffset, float followDynamicObstacleAngle)
 			: base(PacketType.BALL_FLIGHT, PacketClass.GAME)
 		{
-			var copy = new List<BallInfo>(points);
 			PlayerId = playerId;
 			SimTime = simTime;
-			Points = copy;
+			Points = new List<BallInfo>(points);
 			PowerShot = powerShot;
 			IsUpdate = isUpdate;
 			AllowsSpin = allowsSpin;

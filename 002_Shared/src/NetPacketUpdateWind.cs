@@ -35,10 +35,7 @@ namespace Shared
 		{
 			WindEnabled = m_serializer.GetBool();
 			WindSpeed = m_serializer.GetFloat();
-			Vector2 value = default(Vector2);
-			value.X = m_serializer.GetFloat();
-			value.Y = m_serializer.GetFloat();
-			WindDirection = value;
+			WindDirection = new Vector2(m_serializer.GetFloat(), m_serializer.GetFloat());
 		}
 	}
 }

@@ -292,9 +292,7 @@ namespace Shared
         {
             if (m_receivedPackets.Count > 0)
             {
-                NetPacket newPacket = m_receivedPackets.Dequeue();
-
-                return newPacket;
+                return m_receivedPackets.Dequeue();
             }
 
             return null;

@@ -49,15 +49,7 @@ namespace Shared.Golf
 					obstacleSet.AddObstacle(obstacle);
 					return obstacle;
 				}
-				OLog.LogError(string.Concat(new string[]
-				{
-					"ObstacleMgr: Could not find data for: ",
-					collider.m_obstacleName,
-					" - ",
-					collider.m_obstacleId,
-					" - ",
-					collider.m_name
-				}));
+				OLog.LogError("ObstacleMgr: Could not find data for: " + collider.m_obstacleName + " - " + collider.m_obstacleId + " - " + collider.m_name);
 				return null;
 			}
 			OLog.LogError("ObstacleMgr: Trying to add obstacle when collider is null");

@@ -225,8 +225,7 @@ namespace Shared.Phy2D
 
             private Obstacle AddObstacle(SceneDataCollider collider)
             {
-                Obstacle obstacle = m_obstacleMgr.AddObstacle(collider);
-                return obstacle;
+                return m_obstacleMgr.AddObstacle(collider);
             }
         }
 }
