@@ -1,5 +1,5 @@
 // Small working replacement for the Farseer Physics engine: only the members that the ball
-// simulation of 002_Shared/src/Phy2D calls. Dynamic bodies carry one circle fixture (the ball);
+// simulation of Shared/src/Phy2D calls. Dynamic bodies carry one circle fixture (the ball);
 // static and kinematic bodies carry circles, polygons, edges and chains. World.Step integrates
 // gravity, damping and impulses, finds the contacts of each dynamic circle, raises OnCollision when
 // a contact begins (a handler that answers false drops it) and OnSeparation when it ends, and

@@ -1,5 +1,5 @@
 // Small working replacement for the Farseer Physics engine (see Dynamics.cs): the shapes, the
-// vertex list, the convex hull and the factories that 002_Shared/src/Phy2D calls.
+// vertex list, the convex hull and the factories that Shared/src/Phy2D calls.
 using System.Collections.Generic;
 using FarseerPhysics.Common;
 using FarseerPhysics.Dynamics;
